@@ -103,6 +103,7 @@ namespace PelroVia.ClientACEInterfaceCS.Controls
         private void InitListOfCards()
         {
             // add columns
+            lvCards.Columns.Clear();
             lvCards.Columns.Add("Cardid", 130);
             lvCards.Columns.Add("Cardno", 130);
             lvCards.GridLines = true;
@@ -345,7 +346,7 @@ namespace PelroVia.ClientACEInterfaceCS.Controls
             editFirstName.Text = m_VisitorHandler.FirstName;
             editLastName.Text = m_VisitorHandler.LastName;
             dtpBirthday.Value = m_VisitorHandler.DayOfBirth;
-            cmbSex.SelectedValue = m_VisitorHandler.Gender;
+            cmbSex.SelectedValue = m_VisitorHandler.Gender.ToString();
             cmbClients.SelectedValue = m_VisitorHandler.VisitorClientId;
             String cardNo = "";
             m_VisitorHandler.GetCard(ref cardNo);
@@ -385,6 +386,7 @@ namespace PelroVia.ClientACEInterfaceCS.Controls
             // next save.
             m_VisitorHandler.Dispose();
             m_VisitorHandler = new VisitorHandler(AccessEngine);
+            m_VisitorHandler.ReadyForUpdate += m_VisitorHandler_ReadyForUpdate;
         }
 
         private void OnBtnAddSelectedAuthsClick(object sender, EventArgs e)
