@@ -25,12 +25,14 @@ namespace ClientACEInterfaceCS.Tests
         {
             s_file = Path.Combine(Path.GetTempPath(), "ace-test-" + Guid.NewGuid().ToString("N") + ".db");
             Environment.SetEnvironmentVariable("ACE_STANDIN_DB", s_file);
-            AccessEngine engine = new AccessEngine();
-            Assert.True(Program.Login(engine, "tester", ""));
             if (sampleSite)
             {
+                // The first login creates the tables; the site is there when the program logs in.
+                new AccessEngine().Login("loader", "");
                 Sql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample-site.sql")));
             }
+            AccessEngine engine = new AccessEngine();
+            Assert.True(Program.Login(engine, "tester", ""));
             return engine;
         }
 
