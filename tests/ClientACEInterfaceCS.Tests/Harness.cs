@@ -49,6 +49,12 @@ namespace ClientACEInterfaceCS.Tests
             }
         }
 
+        /// <summary>
+        /// What the stand-in's ACECommands accepted, one "device command arguments" a command.
+        /// </summary>
+        public static string[] Commands() =>
+            ((string)Sql("SELECT group_concat(Device || ' ' || Command || ' ' || Arguments, '|') FROM (SELECT * FROM Commands ORDER BY rowid)") ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+
         public static long Count(string table, string where) => (long)Sql("SELECT COUNT(*) FROM " + table + " WHERE " + where);
     }
 
@@ -87,11 +93,14 @@ namespace ClientACEInterfaceCS.Tests
         public void Click(string button) => Get<Button>(button).PerformClick();
 
         /// <summary>
-        /// Selects the row of the list view whose subitem holds the text.
+        /// Selects only the row of the list view whose subitem holds the text, as a click does.
         /// </summary>
         public void Choose(string listView, string text)
         {
-            Get<ListView>(listView).Items.Cast<ListViewItem>().First(x => x.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == text)).Selected = true;
+            ListView list = Get<ListView>(listView);
+            ListViewItem row = list.Items.Cast<ListViewItem>().First(x => x.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == text));
+            list.SelectedItems.Clear();
+            row.Selected = true;
             Application.DoEvents();
         }
 
