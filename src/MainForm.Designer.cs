@@ -32,7 +32,7 @@ namespace PelroVia.ClientACEInterfaceCS
             this.tabControl.Location = new System.Drawing.Point(0, 0);
             this.tabControl.Name = "tabControl";
             this.tabControl.SelectedIndex = 0;
-            this.tabControl.Size = new System.Drawing.Size(1080, 620);
+            this.tabControl.Size = new System.Drawing.Size(1080, 700);
             this.tabControl.TabIndex = 0;
             this.tabControl.SelectedIndexChanged += new System.EventHandler(this.OnActivateSelectedTab);
             // 
@@ -41,9 +41,9 @@ namespace PelroVia.ClientACEInterfaceCS
             this.panelLog.Controls.Add(this.listBoxLog);
             this.panelLog.Controls.Add(this.buttonClearLog);
             this.panelLog.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelLog.Location = new System.Drawing.Point(0, 620);
+            this.panelLog.Location = new System.Drawing.Point(0, 700);
             this.panelLog.Name = "panelLog";
-            this.panelLog.Size = new System.Drawing.Size(1080, 160);
+            this.panelLog.Size = new System.Drawing.Size(1080, 140);
             this.panelLog.TabIndex = 1;
             // 
             // listBoxLog
@@ -53,7 +53,7 @@ namespace PelroVia.ClientACEInterfaceCS
             this.listBoxLog.IntegralHeight = false;
             this.listBoxLog.Location = new System.Drawing.Point(0, 0);
             this.listBoxLog.Name = "listBoxLog";
-            this.listBoxLog.Size = new System.Drawing.Size(980, 160);
+            this.listBoxLog.Size = new System.Drawing.Size(980, 140);
             this.listBoxLog.TabIndex = 0;
             // 
             // buttonClearLog
@@ -61,7 +61,7 @@ namespace PelroVia.ClientACEInterfaceCS
             this.buttonClearLog.Dock = System.Windows.Forms.DockStyle.Right;
             this.buttonClearLog.Location = new System.Drawing.Point(980, 0);
             this.buttonClearLog.Name = "buttonClearLog";
-            this.buttonClearLog.Size = new System.Drawing.Size(100, 160);
+            this.buttonClearLog.Size = new System.Drawing.Size(100, 140);
             this.buttonClearLog.TabIndex = 1;
             this.buttonClearLog.Text = "Clear log";
             this.buttonClearLog.UseVisualStyleBackColor = true;
@@ -71,7 +71,7 @@ namespace PelroVia.ClientACEInterfaceCS
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1080, 780);
+            this.ClientSize = new System.Drawing.Size(1080, 840);
             this.Controls.Add(this.tabControl);
             this.Controls.Add(this.panelLog);
             this.Name = "MainForm";
