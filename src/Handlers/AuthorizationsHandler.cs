@@ -51,7 +51,7 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
         /// pickers' values.
         /// </summary>
         public List<Authorization> GetSelectedAuth(ListBox assigned, CustomDateTimePicker validFrom, CustomDateTimePicker validUntil) {
-            return ((DataTable)assigned.DataSource).Rows.Cast<DataRow>()
+            return Rows(assigned)
                 .Select(x => new Authorization(x["AuthID"].ToString(), validFrom.Value, validUntil.Value)).ToList();
         }
 
@@ -66,7 +66,7 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
         /// Moves all rows from one list to the other.
         /// </summary>
         public void SwitchAllAuth(ListBox from, ListBox to) {
-            MoveRows(((DataTable)from.DataSource).Rows.Cast<DataRow>().ToList(), from, to);
+            MoveRows(Rows(from).ToList(), from, to);
         }
 
         /// <summary>
@@ -75,9 +75,16 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
         /// <returns>True if every name was found, so the visitor's authorizations are shown</returns>
         public bool DisplayAssignedAuthsByName(List<string> names, ListBox avail, ListBox assigned) {
             if (names == null) { return false; }
-            List<DataRow> rows = ((DataTable)avail.DataSource).Rows.Cast<DataRow>().Where(x => names.Contains(x["Name"].ToString())).ToList();
+            List<DataRow> rows = Rows(avail).Where(x => names.Contains(x["Name"].ToString())).ToList();
             MoveRows(rows, avail, assigned);
             return rows.Count == names.Count;
+        }
+
+        /// <summary>
+        /// The rows of the DataTable that the list box is bound to.
+        /// </summary>
+        private static IEnumerable<DataRow> Rows(ListBox listBox) {
+            return ((DataTable)listBox.DataSource).Rows.Cast<DataRow>();
         }
 
         private static void MoveRows(List<DataRow> rows, ListBox from, ListBox to) {

@@ -1,7 +1,6 @@
 // Stand-in for the access engine's API: commands to the site's controllers. It drives nothing; it
 // checks the target and records each command it accepts in the table Commands.
 using System;
-using System.Globalization;
 
 public class ACECommands : IDisposable
 {
@@ -40,7 +39,7 @@ public class ACECommands : IDisposable
         }
 
         m_engine.Execute("INSERT INTO Commands (Device, Command, Arguments, Time) VALUES (@p0, @p1, @p2, @p3)",
-            deviceId, command, string.Join(",", arguments), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
+            deviceId, command, string.Join(",", arguments), AccessEngine.ToText(DateTime.Now));
         return API_RETURN_CODES_CS.API_SUCCESS;
     }
 

@@ -65,7 +65,7 @@ public class ACEDateTimeT
         m_value = new DateTime((int)year, (int)month, (int)day, (int)hour, (int)minute, (int)second);
     }
 
-    public override string ToString() => m_value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+    public override string ToString() => AccessEngine.ToText(m_value);
 }
 
 public class AccessEngine
