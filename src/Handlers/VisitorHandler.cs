@@ -17,10 +17,9 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
         private ACECards m_aceCard;
         public List<String> m_AuthNames = new List<String>();
         /// <summary>
-        /// Static, so every VisitorHandler instance shares one current PersId; constructing a new
-        /// handler resets it for all of them.
+        /// The current PersId of this handler; a new handler starts with none.
         /// </summary>
-        private static string m_strPersId;
+        private string m_strPersId;
         /// <summary>
         /// Usage type id passed to AddCard for every card assigned by this handler.
         /// </summary>
@@ -37,7 +36,7 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
         public DateTime? AuthFrom { get; set; }
         public DateTime? AuthUntil { get; set; }
         /// <summary>
-        /// Reads and writes the shared static field, not per-instance state.
+        /// Reads and writes this handler's current PersId.
         /// </summary>
         public string PersId { 
             get {return m_strPersId;}
@@ -153,7 +152,7 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
         public API_RETURN_CODES_CS Save(List<Authorization> auths = null) {
             try {
                 API_RETURN_CODES_CS retVal;
-                // The shared PersId decides the branch: empty adds a new visitor, set updates the
+                // The PersId decides the branch: empty adds a new visitor, set updates the
                 // loaded one.
                 if (string.IsNullOrEmpty(m_strPersId)) { 
                     retVal = SaveVisitor(auths); 

@@ -15,10 +15,13 @@ namespace ClientACEInterfaceCS.Tests
         [Fact]
         public void SaveAddsAVisitorWithoutPersIdAndUpdatesItOnceItHasOne()
         {
-            using (VisitorHandler handler = new VisitorHandler(Site.Start()) { FirstName = "Ada", LastName = "Lovelace" })
+            AccessEngine engine = Site.Start();
+            using (VisitorHandler handler = new VisitorHandler(engine) { FirstName = "Ada", LastName = "Lovelace" })
             {
                 Assert.Equal(API_RETURN_CODES_CS.API_SUCCESS, handler.Save());
                 string persId = handler.PersId;
+                // Another handler keeps its own person id.
+                new VisitorHandler(engine).Dispose();
                 handler.LastName = "King";
                 Assert.Equal(API_RETURN_CODES_CS.API_SUCCESS, handler.Save());
                 Assert.Equal(persId, handler.PersId);
