@@ -246,6 +246,8 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
                         retVal = query.GetRowData("VisId", ColValResult);
                         retVal = LoadVisitor(ColValResult.value);
                         APIRunLog.Add(retVal.ToString(), "Class: Persons; Function: GetVisitorByPersid; Text: GetVisitor.");
+                        // A person who is no visitor leaves no earlier visitor loaded.
+                        if (retVal != API_RETURN_CODES_CS.API_SUCCESS) { VisitorId = null; return retVal; }
                         
                         // The list is replaced before loading, so names from an earlier visitor do
                         // not pile up.

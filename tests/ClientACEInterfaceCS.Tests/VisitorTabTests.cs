@@ -138,6 +138,12 @@ namespace ClientACEInterfaceCS.Tests
                 Assert.Equal(new[] { "Visitor not found" }, Window.Messages(() => window.Click("btnSearch")));
                 Assert.Equal("Grace", window.Get<TextBox>("editFirstName").Text);
                 Assert.Equal("Hopper", window.Get<TextBox>("editLastName").Text);
+
+                // A person who is no visitor is not found either, and Delete then keeps Ada.
+                Site.Sql("INSERT INTO Persons (PersId, Lastname, Firstname, Status) VALUES ('P1', 'Hopper', 'Grace', 1)");
+                Assert.Equal(new[] { "Visitor not found" }, Window.Messages(() => window.Click("btnSearch")));
+                Window.Messages(() => window.Click("btnDeleteVisitor"));
+                Assert.Equal(1, Site.Count("Visitors", "PersId = '" + persId + "'"));
             }
         }
 
