@@ -153,10 +153,11 @@ public static class ACEDatabaseExtensions
 
                         string columnName = description.columnName;
                         // With "*" the engine's own column name is the key; otherwise it is the
-                        // ColumnTile of the matching entry in the requested column list.
+                        // ColumnTile of the matching entry in the requested column list, or the
+                        // engine's name where no entry matches.
                         if (columns != "*")
                         {
-                            columnName = columnsInfo.FirstOrDefault(x => x.MatchesColumn(description)).ColumnTile;
+                            columnName = columnsInfo.FirstOrDefault(x => x.MatchesColumn(description))?.ColumnTile ?? columnName;
                         }
 
                         // A null column is stored as an empty string, so callers cannot tell null

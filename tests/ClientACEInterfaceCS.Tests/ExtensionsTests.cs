@@ -34,6 +34,8 @@ namespace ClientACEInterfaceCS.Tests
             Dictionary<string, string> listed = engine.GetTableData("Devices d", "d.Id, d.ParentDevice parent", "d.Id = 'D000000000000001'")[0];
             Assert.Equal(new[] { "D.ID", "PARENT" }, listed.Keys);
             Assert.Equal("", listed["PARENT"]);
+            // A result column that matches no listed entry is keyed by the engine's name.
+            Assert.Equal("1", engine.GetTableData("Clients", "Name, Type + 1", "Type = 0")[0]["Type + 1"]);
             Assert.Empty(engine.GetTableData("NoSuchTable"));
         }
 
