@@ -429,6 +429,8 @@ namespace PelroVia.ClientACEInterfaceCS.Controls
         private void cmbClients_SelectedValueChanged(object sender, EventArgs e)
         {
             // A client that the engine refuses is logged, and the combo keeps the new selection.
+            // With no client selected the engine's current client stays.
+            if (cmbClients.SelectedValue == null) { return; }
             if (!AccessEngine.SetCurClientId(cmbClients.SelectedValue.ToString()))
                 APIRunLog.Add("Exception: Change client", cmbClients.SelectedValue.ToString());
         }

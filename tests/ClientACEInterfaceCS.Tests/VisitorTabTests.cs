@@ -91,14 +91,25 @@ namespace ClientACEInterfaceCS.Tests
         [Fact]
         public void TheClientComboStartsOnTheCommonClientAndAChosenClientOwnsTheSavedVisitor()
         {
-            using (Window window = new Window(Site.Start(), 0))
+            AccessEngine engine = Site.Start();
+            string persId;
+            using (Window window = new Window(engine, 0))
             {
                 ComboBox clients = window.Get<ComboBox>("cmbClients");
                 Assert.Equal("C000000000000001", clients.SelectedValue);
                 clients.SelectedIndex = 1;
                 Assert.Equal("Reception", clients.Text);
-                string persId = SaveAda(window);
+                persId = SaveAda(window);
                 Assert.Equal("C000000000000002", Site.Sql("SELECT ClientId FROM Persons WHERE PersId = '" + persId + "'"));
+            }
+
+            // A visitor whose client is no longer listed is still shown.
+            Site.Sql("UPDATE Clients SET DateDeleted = '2026-12-01' WHERE Name = 'Reception'");
+            using (Window window = new Window(engine, 0))
+            {
+                Names(window, "Ada", "Lovelace");
+                window.Click("btnSearch");
+                Assert.Equal(persId, window.Get<TextBox>("editPersonId").Text);
             }
         }
 
