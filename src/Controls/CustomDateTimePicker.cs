@@ -98,12 +98,8 @@ public class CustomDateTimePicker : DateTimePicker
             // A real value is painted by the base control, not by OnPaint.
             SetStyle(ControlStyles.UserPaint, false);
             CustomFormat = FormatString;
-            // base.Value is set only once the control is on a form. Before that, only
-            // InternalValue holds the date.
-            if (FindForm() != null)
-            {
-                base.Value = value.Value;
-            }
+            // base.Value is set on or off a form, so the base control shows the same date.
+            base.Value = value.Value;
             Invalidate();
         }
     }

@@ -114,6 +114,20 @@ namespace ClientACEInterfaceCS.Tests
         }
 
         [Fact]
+        public void APickerGivenADateBeforeItIsOnAFormKeepsItWhenClosedUp()
+        {
+            DateTime date = new DateTime(2027, 1, 1, 8, 0, 0);
+            CustomDateTimePicker picker = new CustomDateTimePicker { Value = date };
+            using (Form form = new Form())
+            {
+                form.Controls.Add(picker);
+                form.Show();
+                typeof(DateTimePicker).GetMethod("OnCloseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { EventArgs.Empty });
+                Assert.Equal(date, picker.Value);
+            }
+        }
+
+        [Fact]
         public void SaveStoresTheVisitorWithItsAuthorizationAndCard()
         {
             using (Window window = new Window(Site.Start(), 0))
