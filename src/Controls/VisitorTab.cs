@@ -242,8 +242,17 @@ namespace PelroVia.ClientACEInterfaceCS.Controls
             
             // Any text change in the visitor group (typing or search results) enables New, so the
             // form can be reset after it has been touched.
+            // The handler is removed first, so each control holds it once.
             foreach (System.Windows.Forms.Control ctrl in grbPersons.Controls)
-                ctrl.TextChanged += delegate { btnNew.Enabled = true; };
+            {
+                ctrl.TextChanged -= grbPersonsControl_TextChanged;
+                ctrl.TextChanged += grbPersonsControl_TextChanged;
+            }
+        }
+
+        private void grbPersonsControl_TextChanged(object sender, EventArgs e)
+        {
+            btnNew.Enabled = true;
         }
 
         /// <summary>
