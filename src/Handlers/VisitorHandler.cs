@@ -296,9 +296,9 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
                         // The three arrays are built in the same list order, so index i of each
                         // belongs to the same authorization.
                         retVal = visitor.SetAuthorizations(auths.Select(x => x.AuthorizationId).ToArray(), auths.Select(x => x.ACEValidFromDate).ToArray(), auths.Select(x => x.ACEValidUntilDate).ToArray());
-                        // The authorizations are saved by the following Update call, and its code
-                        // replaces the SetAuthorizations code.
-                        retVal = visitor.Update();
+                        // The authorizations are saved by the following Update call; a failed
+                        // SetAuthorizations keeps its code and skips it.
+                        if (retVal == API_RETURN_CODES_CS.API_SUCCESS) { retVal = visitor.Update(); }
                         APIRunLog.Add(retVal.ToString(), "Class: Persons; Function: SaveVisitor; Text: Add authorizations to the current new created visitor.");
                     }
 
@@ -351,7 +351,7 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
                     // add the authorizations
                     if (auths != null && auths.Count() > 0) {
                         retVal = visitor.SetAuthorizations(auths.Select(x => x.AuthorizationId).ToArray(), auths.Select(x => x.ACEValidFromDate).ToArray(), auths.Select(x => x.ACEValidUntilDate).ToArray());
-                        retVal = visitor.Update();
+                        if (retVal == API_RETURN_CODES_CS.API_SUCCESS) { retVal = visitor.Update(); }
                         APIRunLog.Add(retVal.ToString(), "Class: Persons; Function: UpdateVisitor; Text: Add authorizations to the current updated visitor.");
                     }
 
