@@ -73,7 +73,7 @@ public static class ACEDatabaseExtensions
         /// The key used in the row dictionaries. "u.name nm" gives "NM", "u.name" gives "U.NAME"
         /// and "name" gives "NAME".
         /// </summary>
-        public string ColumnTile
+        public string ColumnTitle
         {
             get
             {
@@ -153,11 +153,11 @@ public static class ACEDatabaseExtensions
 
                         string columnName = description.columnName;
                         // With "*" the engine's own column name is the key; otherwise it is the
-                        // ColumnTile of the matching entry in the requested column list, or the
+                        // ColumnTitle of the matching entry in the requested column list, or the
                         // engine's name where no entry matches.
                         if (columns != "*")
                         {
-                            columnName = columnsInfo.FirstOrDefault(x => x.MatchesColumn(description))?.ColumnTile ?? columnName;
+                            columnName = columnsInfo.FirstOrDefault(x => x.MatchesColumn(description))?.ColumnTitle ?? columnName;
                         }
 
                         // A null column is stored as an empty string, so callers cannot tell null

@@ -17,16 +17,16 @@ namespace ClientACEInterfaceCS.Tests
         public void ColumnDataParsesTableColumnAndAlias()
         {
             var aliased = new ACEDatabaseExtensions.ColumnData("u.name nm");
-            Assert.Equal(new[] { "U", "NM", "NM", "NM" }, new[] { aliased.Table, aliased.Alias, aliased.SearchName, aliased.ColumnTile });
+            Assert.Equal(new[] { "U", "NM", "NM", "NM" }, new[] { aliased.Table, aliased.Alias, aliased.SearchName, aliased.ColumnTitle });
             var qualified = new ACEDatabaseExtensions.ColumnData("u.name");
-            Assert.Equal(new[] { "U", null, "NAME", "U.NAME" }, new[] { qualified.Table, qualified.Alias, qualified.SearchName, qualified.ColumnTile });
+            Assert.Equal(new[] { "U", null, "NAME", "U.NAME" }, new[] { qualified.Table, qualified.Alias, qualified.SearchName, qualified.ColumnTitle });
             var bare = new ACEDatabaseExtensions.ColumnData(" name");
-            Assert.Equal(new[] { null, "NAME", "NAME" }, new[] { bare.Table, bare.SearchName, bare.ColumnTile });
+            Assert.Equal(new[] { null, "NAME", "NAME" }, new[] { bare.Table, bare.SearchName, bare.ColumnTitle });
             Assert.Throws<NullReferenceException>(() => new ACEDatabaseExtensions.ColumnData(""));
         }
 
         [Fact]
-        public void GetTableDataKeysRowsByEngineNamesForStarAndByColumnTilesForAList()
+        public void GetTableDataKeysRowsByEngineNamesForStarAndByColumnTitlesForAList()
         {
             AccessEngine engine = Site.Start();
             Dictionary<string, string> all = engine.GetTableData("Authorizations", "*", "AuthId = 'A000000000000003'")[0];
