@@ -265,9 +265,9 @@ namespace PelroVia.ClientACEInterfaceCS.Controls
             dtbl.Columns.Add("DisplayMember");
             dtbl.Columns.Add("ValueMember");
             // gender: male
-            dtbl.Rows.Add("male", 0.ToString());
+            dtbl.Rows.Add("male", ((int)ACESexT.MALE).ToString());
             // gender: female
-            dtbl.Rows.Add("female", 1.ToString());
+            dtbl.Rows.Add("female", ((int)ACESexT.FEMALE).ToString());
             // add data to combo box
             cmbSex.DataSource = dtbl;
             // set value- and display-member
