@@ -74,14 +74,11 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
 
         public API_RETURN_CODES_CS SearchForPerson() {
             using (ACEQuery query = new ACEQuery(m_accessEngine)) {
-                
-                API_RETURN_CODES_CS retCode = API_RETURN_CODES_CS.API_ERROR_PERSONS_INVALIDDATA;
-                string strWhereCondition;
                 // Exact match on both names among persons that are not soft-deleted; only the
                 // first matching row is used.
-                strWhereCondition = string.Format("lastname='{0}' AND  firstname='{1}' and datedeleted is null", EscapeSqlValue(LastName), EscapeSqlValue(FirstName));
+                string strWhereCondition = string.Format("lastname='{0}' AND  firstname='{1}' and datedeleted is null", EscapeSqlValue(LastName), EscapeSqlValue(FirstName));
 
-               retCode = query.Select("PersId", "persons", strWhereCondition);
+                API_RETURN_CODES_CS retCode = query.Select("PersId", "persons", strWhereCondition);
                 APIRunLog.Add(retCode.ToString(), "Class: Persons; Function: SearchForPerson; Text: Execute query for person.");
                 if (retCode == API_RETURN_CODES_CS.API_SUCCESS) {
                     // No matching row gives a person-id error rather than success, so callers can
@@ -140,7 +137,7 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
         /// </summary>
         private void Init() {
             if (m_accessEngine == null) { throw new NullReferenceException("Missing access engine object"); }
-            m_acePerson = new ACEPersons(m_accessEngine); ;
+            m_acePerson = new ACEPersons(m_accessEngine);
             m_aceCard = new ACECards(m_accessEngine);
         }
 
@@ -243,7 +240,7 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
                         // below can be empty and LoadVisitor reports the failure.
                         query.FetchNextRow();
                         ACEColumnValue ColValResult = new ACEColumnValue();
-                        retVal = query.GetRowData("VisId", ColValResult);
+                        query.GetRowData("VisId", ColValResult);
                         retVal = LoadVisitor(ColValResult.value);
                         APIRunLog.Add(retVal.ToString(), "Class: Persons; Function: GetVisitorByPersid; Text: GetVisitor.");
                         // A person who is no visitor leaves no earlier visitor loaded.
@@ -400,20 +397,18 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
         /// </summary>
         /// <param name="visitor">ACE visitor object</param>
         private void ExtractVisitorData(ACEVisitors visitor) {
-            {
-                FirstName = visitor.FIRSTNAME; 
-                LastName = visitor.LASTNAME; 
-                Gender = (int)visitor.SEX;
-                // DayOfBirth is left unchanged when no date is set, unlike ExtractPersonsData,
-                // which sets it to null.
-                if (visitor.DATEOFBIRTH.IsSet()) {
-                    DayOfBirth = new DateTime(visitor.DATEOFBIRTH.m_iYear, visitor.DATEOFBIRTH.m_iMonth, visitor.DATEOFBIRTH.m_iDay);
-                }
-                AuthFrom = visitor.AUTHFROM;  
-                AuthUntil = visitor.AUTHUNTIL;  
-                VisitorId = visitor.GetVisitorId();
-                VisitorClientId = visitor.CLIENTID;
+            FirstName = visitor.FIRSTNAME; 
+            LastName = visitor.LASTNAME; 
+            Gender = (int)visitor.SEX;
+            // DayOfBirth is left unchanged when no date is set, unlike ExtractPersonsData,
+            // which sets it to null.
+            if (visitor.DATEOFBIRTH.IsSet()) {
+                DayOfBirth = new DateTime(visitor.DATEOFBIRTH.m_iYear, visitor.DATEOFBIRTH.m_iMonth, visitor.DATEOFBIRTH.m_iDay);
             }
+            AuthFrom = visitor.AUTHFROM;  
+            AuthUntil = visitor.AUTHUNTIL;  
+            VisitorId = visitor.GetVisitorId();
+            VisitorClientId = visitor.CLIENTID;
         }
 
         #endregion
@@ -448,15 +443,13 @@ namespace PelroVia.ClientACEInterfaceCS.Handlers {
 
 
         private void ExtractPersonsData(ACEPersons person) {
-            {
-                FirstName = person.FIRSTNAME; 
-                LastName = person.LASTNAME; 
-                Gender = (int)person.SEX;
-                if (person.DATEOFBIRTH.IsSet()) {
-                    DayOfBirth = new DateTime(person.DATEOFBIRTH.m_iYear, person.DATEOFBIRTH.m_iMonth, person.DATEOFBIRTH.m_iDay);
-                }
-                else { DayOfBirth = null; }
+            FirstName = person.FIRSTNAME; 
+            LastName = person.LASTNAME; 
+            Gender = (int)person.SEX;
+            if (person.DATEOFBIRTH.IsSet()) {
+                DayOfBirth = new DateTime(person.DATEOFBIRTH.m_iYear, person.DATEOFBIRTH.m_iMonth, person.DATEOFBIRTH.m_iDay);
             }
+            else { DayOfBirth = null; }
         }
 
         /// <summary>
