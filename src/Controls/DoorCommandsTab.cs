@@ -100,10 +100,7 @@ namespace PelroVia.ClientACEInterfaceCS.Controls
             // succeeds.
             using (var q = new ACEQuery(AccessEngine))
             {
-                const string fields = "Id, Displaytext, Domain";
-                const string table = "Devices";
-                const string filter = "Type='MAC' AND Datedeleted IS NULL";
-                var result = q.Select(fields, table, filter);
+                var result = q.Select("Id, Displaytext, Domain", "Devices", "Type='MAC' AND Datedeleted IS NULL");
                 APIRunLog.Add(result.ToString(),
                     "Class: DoorCommandsForm; Function: FillListOfMACs; Text: Fetch id, displaytext, domain of all MACs.");
 
@@ -177,12 +174,10 @@ namespace PelroVia.ClientACEInterfaceCS.Controls
             var escapedAMCID = (SelectedAMCID ?? String.Empty).Replace("'", "''");
             var doorFilter = $"PARENTDEVICE='{escapedAMCID}'" +
                              " AND datedeleted is null AND TYPE IN (select TYPE from DEVICETYPES where FAMILY='Door')";
-            var doorFields = "Id, Displaytext";
-            const string doorTable = "Devices";
 
             // The row values are read with upper-case keys, which differ in case from the field
-            // names in doorFields.
-            foreach (var door in AccessEngine.GetTableData(doorTable, doorFields, doorFilter))
+            // names asked for.
+            foreach (var door in AccessEngine.GetTableData("Devices", "Id, Displaytext", doorFilter))
             {
                 listViewDoors.Items.Add(new ListViewItem(new[] { door["DISPLAYTEXT"], door["ID"] }));
             }
