@@ -33,14 +33,12 @@ public class CustomDateTimePicker : DateTimePicker
     {
         if (!Initialized)
         {
-            Form form = null;
-
             if (Parent == null)
             {
                 return;
             }
 
-            form = this.GetParentForm();
+            Form form = this.GetParentForm();
 
             if (form == null)
             {

@@ -336,8 +336,7 @@ public static class ACEDatabaseExtensions
                     return defaultValue;
                 }
 
-                T returnValue = defaultValue;
-                if (!Enum.TryParse(columnValue.value, out returnValue))
+                if (!Enum.TryParse(columnValue.value, out T returnValue))
                 {
                     return defaultValue;
                 }
